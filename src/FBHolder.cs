@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using Facebook.MiniJSON;
-using SimpleJSON;
 
 public class FBHolder : MonoBehaviour {
 	

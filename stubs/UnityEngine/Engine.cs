@@ -132,9 +132,11 @@ namespace UnityEngine
         }
 
         /// <summary>The texts and toggles shown now, and with cards the pictures shown too.</summary>
-        public static IEnumerable<string> Shown(bool cards)
+        public static IEnumerable<string> Shown(bool cards) { return Describe(objects, cards); }
+
+        static IEnumerable<string> Describe(IEnumerable<GameObject> list, bool cards)
         {
-            foreach (var go in objects.Where(o => o.activeInHierarchy).ToList())
+            foreach (var go in list.Where(o => o.activeInHierarchy).ToList())
             {
                 var text = go.GetComponent<Text>();
                 var image = go.GetComponent<Image>();
@@ -151,7 +153,14 @@ namespace UnityEngine
         /// <summary>The renderer's line for a change that can be seen.</summary>
         internal static void Show(GameObject go, string change, bool visible)
         {
-            if (!building && visible && go.inScene && !go.destroyed) Print(go.name + ": " + change);
+            if (building || !visible || !go.inScene || go.destroyed) return;
+            Print(go.name + ": " + change);
+            if (change == "shown") foreach (var line in Describe(Tree(go), false)) Print("  " + line);
+        }
+
+        static IEnumerable<GameObject> Tree(GameObject go)
+        {
+            return new[] { go }.Concat(go.transform.children.SelectMany(c => Tree(c.gameObject)));
         }
 
         internal static void Report(Exception e)

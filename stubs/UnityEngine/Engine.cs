@@ -155,7 +155,7 @@ namespace UnityEngine
         {
             if (building || !visible || !go.inScene || go.destroyed) return;
             Print(go.name + ": " + change);
-            if (change == "shown") foreach (var line in Describe(Tree(go), false)) Print("  " + line);
+            if (change == "shown") foreach (var line in Describe(Tree(go), true)) Print("  " + line);
         }
 
         static IEnumerable<GameObject> Tree(GameObject go)

@@ -243,6 +243,7 @@ public class FBHolder : MonoBehaviour {
 				Destroy (go);
 			}
 		}
+		FB.API("me/friends", HttpMethod.GET, Totalcount);
 		FB.API("me/invitable_friends?fields=id,name,picture.width(10).height(10).redirect(false)&limit=500", HttpMethod.GET, FriendList);
 		
 		
@@ -352,8 +353,8 @@ public class FBHolder : MonoBehaviour {
 			// Integer division is used here. For example, count 30 and Total 120 give 3000 / 120 /
 			// 100, which is 0.
 			this.InviteMiniTitle.GetComponent<Text> ().text = count + " out of " + Total + "And" + (100 * count) / Total/100;
-			// fillAmount expects a value from 0 to 1. For example, 100 * 30 / 120 gives 25.
-			BAR.GetComponent<Image>().fillAmount = 100 * count / Total;
+			// fillAmount expects a value from 0 to 1. For example, 30 out of 120 gives 0.25.
+			BAR.GetComponent<Image>().fillAmount = (float)count / Total;
 		}
 
 	}
@@ -380,6 +381,8 @@ public class FBHolder : MonoBehaviour {
 			
 			
 			Friend = Instantiate(IFriendFAB);
+			Friend.GetComponentInChildren<Button>().onClick.AddListener(() => GetComponent<MainMenu>().sendInvite(UNIQ));
+			Friend.GetComponentInChildren<Toggle>().onValueChanged.AddListener(isOn => GetComponent<MainMenu>().REQCheck());
 			Friend.GetComponent<FriendManeger>().Name = Name;
 			Friend.GetComponent<FriendManeger>().ID = UNIQ;
 			Friend.GetComponent<FriendManeger>().getDP(PIC);

@@ -126,7 +126,7 @@ public class MainMenu : MonoBehaviour
                 // that same culture.
                 DateTime mTme = Convert.ToDateTime(PlayerPrefs.GetString("inviteTime"));
                 TimeSpan dif;
-                mTme.AddDays(1);
+                mTme = mTme.AddDays(1);
                 dif = mTme.Subtract(DB);
                 if (dif == TimeSpan.Zero)
                 {

@@ -11,6 +11,8 @@ using System.Text;
 public static class GameServer
 {
     static readonly Dictionary<string, NameValueCollection> hosts = new Dictionary<string, NameValueCollection>();
+    /// <summary>The players invited to each game.</summary>
+    public static readonly Dictionary<string, List<string>> Invites = new Dictionary<string, List<string>>();
 
     public static void Main(string[] args)
     {
@@ -55,6 +57,8 @@ public static class GameServer
             case "Time.php":
                 return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             case "RegisterREQ.php":
+                if (!Invites.ContainsKey(q["gameID"])) Invites[q["gameID"]] = new List<string>();
+                Invites[q["gameID"]].Add(q["PlayerID"]);
                 Console.WriteLine("Invite: game " + q["gameID"] + " to player " + q["PlayerID"]);
                 return "OK";
             case "RegisterHost.php":

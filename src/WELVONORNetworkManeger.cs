@@ -140,8 +140,6 @@ public class WELVONORNetworkManeger : NetworkBehaviour {
 	{
 
 
-		// The index can be raised a second time in the else branch, so a single join that does not
-		// fill the table moves it forward by 2.
 		this.currentPlayerIndex = currentPlayerIndex + 1;
 		mDebug.GetComponent<Text> ().text = "Connected";
 		mDebug.GetComponent<Text> ().text = Network.connections.Length.ToString();
@@ -180,8 +178,6 @@ public class WELVONORNetworkManeger : NetworkBehaviour {
 				Deck [n] = Temp;
 			}
 
-		} else {
-			this.currentPlayerIndex = currentPlayerIndex + 1;
 		}
 	}
 

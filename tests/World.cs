@@ -15,10 +15,12 @@ using Xunit;
 public static class World
 {
     public static readonly List<string> Lines = new List<string>();
+    static readonly string root = Path.Combine(Path.GetTempPath(), "mendicot-tests");
     static string server;
 
     static World()
     {
+        if (Directory.Exists(root)) Directory.Delete(root, true);
         Scenes.Register();
         Engine.Output = line => { lock (Lines) Lines.Add(line); };
     }
@@ -26,7 +28,7 @@ public static class World
     /// <summary>A new player: fresh data folder (unless one is given), online, no server.</summary>
     public static string Start(int scene, string data = null, bool server = false, bool offline = false)
     {
-        data = data ?? Directory.CreateTempSubdirectory("game").FullName;
+        data = data ?? Directory.CreateDirectory(Path.Combine(root, Guid.NewGuid().ToString("N"))).FullName;
         Environment.SetEnvironmentVariable("GAME_DATA", data);
         Environment.SetEnvironmentVariable("GAME_SERVER", server ? Server() : null);
         Environment.SetEnvironmentVariable("GAME_OFFLINE", offline ? "1" : null);

@@ -109,21 +109,26 @@ namespace UnityEngine
                 .Concat(strings.Select(p => "string " + p.Key + "=" + p.Value)));
         }
 
-        public static int GetInt(string key)
+        static void Loaded()
         {
             if (ints == null) Reload();
+        }
+
+        public static int GetInt(string key)
+        {
+            Loaded();
             return ints.TryGetValue(key, out var v) ? v : 0;
         }
 
         public static string GetString(string key)
         {
-            if (ints == null) Reload();
+            Loaded();
             return strings.TryGetValue(key, out var v) ? v : "";
         }
 
         public static void SetInt(string key, int value)
         {
-            GetInt(key);
+            Loaded();
             strings.Remove(key);
             ints[key] = value;
             Save();
@@ -131,7 +136,7 @@ namespace UnityEngine
 
         public static void SetString(string key, string value)
         {
-            GetInt(key);
+            Loaded();
             ints.Remove(key);
             strings[key] = value;
             Save();
@@ -139,7 +144,7 @@ namespace UnityEngine
 
         public static void DeleteKey(string key)
         {
-            GetInt(key);
+            Loaded();
             ints.Remove(key);
             strings.Remove(key);
             Save();

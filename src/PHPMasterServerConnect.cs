@@ -34,11 +34,7 @@ public class PHPMasterServerConnect : MonoBehaviour
             foreach (string pair in line.Trim().Split('&'))
             {
                 string[] field = pair.Split('=');
-                if (field[0] == "gameName")
-                {
-                    host.gameName = Uri.UnescapeDataString(field[1]);
-                }
-                else if (field[0] == "guid")
+                if (field[0] == "guid")
                 {
                     host.guid = Uri.UnescapeDataString(field[1]);
                 }

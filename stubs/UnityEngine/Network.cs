@@ -20,7 +20,7 @@ namespace UnityEngine
 
     public class HostData
     {
-        public string gameName, guid;
+        public string guid;
     }
 
     public static class Network

@@ -61,11 +61,11 @@ public class FBHolder : MonoBehaviour {
 				profilePic = new Texture2D(2, 2);
 				
 				profilePic.LoadImage(imgData);
+				// The sprite rectangle is fixed at 50x50 to match the requested picture size. If
+				// playerInfo.dat is missing, no picture is set.
+				this.UserDP.transform.GetComponent<Image>().sprite = Sprite.Create(profilePic, new Rect(0, 0, 50, 50), new Vector2());
+				this.Pic.transform.GetComponent<Image>().sprite = Sprite.Create(profilePic, new Rect(0, 0, 50, 50), new Vector2());
 			}
-			// The sprite rectangle is fixed at 50x50 to match the requested picture size. If
-			// playerInfo.dat is missing, profilePic stays unset.
-			this.UserDP.transform.GetComponent<Image>().sprite = Sprite.Create(profilePic, new Rect(0, 0, 50, 50), new Vector2());
-			this.Pic.transform.GetComponent<Image>().sprite = Sprite.Create(profilePic, new Rect(0, 0, 50, 50), new Vector2());
 		}
 	}
 	private void SetInit()
@@ -219,7 +219,7 @@ public class FBHolder : MonoBehaviour {
 				FB.AppRequest("An Old Indian Card Game is Back...!!!", to, null, null, null, string.Empty, "Come join me" , AppRequestCallback);
 				mSM.Clear();
 			}
-			if(k == i - 1)
+			else if(k == i - 1)
 			{
 				to = mSM;
 				FB.AppRequest("An Old Indian Card Game is Back...!!!",to,null,null,null,string.Empty,"Come join me",AppRequestCallback);
@@ -302,7 +302,8 @@ public class FBHolder : MonoBehaviour {
 		WWW www = new WWW(url);
 		
 		yield return www;
-		
+		// A failed download keeps the picture and playerInfo.dat as they are.
+		if (!string.IsNullOrEmpty(www.error)) yield break;
 		profilePic = www.texture;
 		// The crop rectangle assumes the downloaded image is at least 50x50.
 		Sprite ProPic = Sprite.Create(www.texture,new Rect(0,0,50,50),new Vector2 ());
@@ -310,7 +311,7 @@ public class FBHolder : MonoBehaviour {
 		this.Pic.transform.GetComponent<Image> ().sprite = ProPic;
 		imgData = profilePic.EncodeToPNG();
 		File.WriteAllBytes(Application.persistentDataPath + "/playerInfo.dat", imgData);
-		
+		www.Dispose();
 	}
 	
 	private void PopulateList(List<object> mListObj){
@@ -323,9 +324,8 @@ public class FBHolder : MonoBehaviour {
 			
 		}
 		
-		// The invited count builds up across sessions because every listed friend is added to the
-		// stored total.
-		count = PlayerPrefs.GetInt ("Invited");
+		// Counts the friends listed this time; the count is stored as "Invited".
+		count = 0;
 		
 		Flist = mListObj;
 		
@@ -350,9 +350,9 @@ public class FBHolder : MonoBehaviour {
 		
 		PlayerPrefs.SetInt ("Invited", count);
 		if (Total > 0) {
-			// Integer division is used here. For example, count 30 and Total 120 give 3000 / 120 /
-			// 100, which is 0.
-			this.InviteMiniTitle.GetComponent<Text> ().text = count + " out of " + Total + "And" + (100 * count) / Total/100;
+			// Shows the whole percentage. For example, count 30 and Total 120 give 3000 / 120, which
+			// is 25.
+			this.InviteMiniTitle.GetComponent<Text> ().text = count + " out of " + Total + "And" + (100 * count) / Total;
 			// fillAmount expects a value from 0 to 1. For example, 30 out of 120 gives 0.25.
 			BAR.GetComponent<Image>().fillAmount = (float)count / Total;
 		}

@@ -34,5 +34,6 @@ public class FriendManeger : MonoBehaviour
         // texture must be at least 50x50.
         Sprite ProPic = Sprite.Create(www.texture, new Rect(0, 0, 50, 50), new Vector2(0, 0));
         GetComponentInChildren<Image>().sprite = ProPic;
+        www.Dispose();
     }
 }

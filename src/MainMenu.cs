@@ -127,8 +127,8 @@ public class MainMenu : MonoBehaviour
                 DateTime mTme = Convert.ToDateTime(PlayerPrefs.GetString("inviteTime"));
                 TimeSpan dif;
                 mTme = mTme.AddDays(1);
-                dif = mTme.Subtract(DB);
-                if (dif == TimeSpan.Zero)
+                dif = mTme.Subtract(DA.AddSeconds((int)mTime));
+                if (dif <= TimeSpan.Zero)
                 {
                     PlayerPrefs.SetString("Invite", "ON");
                 }
@@ -174,17 +174,16 @@ public class MainMenu : MonoBehaviour
     }
     /// <summary>
     /// Stores the server time as the start of the coin timer and as DA. If the reply does not
-    /// parse, the exception ends the coroutine before isRuuning is cleared, so no new fetch starts
-    /// in this scene.
+    /// parse, nothing is stored and TimeShow fetches again.
     /// </summary>
     public IEnumerator PrefTime()
     {
         string url = "https://www.jalbedor.com/Time.php";
         WWW www = new WWW(url);
         yield return www;
-        PlayerPrefs.SetString("CoinTimer", www.text);
-        DA = Convert.ToDateTime(PlayerPrefs.GetString("CoinTimer"));
         isRuuning = false;
+        DA = Convert.ToDateTime(www.text);
+        PlayerPrefs.SetString("CoinTimer", www.text);
     }
     /// <summary>
     /// Refreshes DA only; the timer start stays unchanged.
@@ -194,8 +193,8 @@ public class MainMenu : MonoBehaviour
         string url = "https://www.jalbedor.com/Time.php";
         WWW www = new WWW(url);
         yield return www;
-        DA = Convert.ToDateTime(www.text);
         isGet = false;
+        DA = Convert.ToDateTime(www.text);
     }
     /// <summary>
     /// Example: timer start 10:00:00, DA 10:05:00, mTime 125 s gives 10:07:05. That leaves 22:55
@@ -508,8 +507,8 @@ public class MainMenu : MonoBehaviour
     }
     public void sendInvite(string ID)
     {
-        // Sends while REQ is not 0; at 0 it shows SE. REQ is decremented either way.
-        if (REQ != 0)
+        // Sends while REQ is above 0; then it shows SE. REQ is decremented either way.
+        if (REQ > 0)
         {
             StartCoroutine(RegisterREQ(ID));
         } else
@@ -601,9 +600,9 @@ public class MainMenu : MonoBehaviour
         string url = "https://www.jalbedor.com/Time.php";
         WWW www = new WWW(url);
         yield return www;
+        isInviteRun = false;
         DB = Convert.ToDateTime(www.text);
         PlayerPrefs.SetString("inviteTime", DB.ToString());
-        isInviteRun = false;
     }
 
 

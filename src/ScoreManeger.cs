@@ -688,7 +688,7 @@ public class ScoreManeger : MonoBehaviour {
 	/// </summary>
 	IEnumerator TH() {
         if(GetComponent<GameManeger>().currentPlayerIndex == 3) {
-            GetComponent<GameManeger>().Glow[0].GetComponent<Image>().color = new Color(0,0,0,174);
+            GetComponent<GameManeger>().Glow[0].GetComponent<Image>().color = new Color(0,0,0,174/255f);
         }
         else {
             GetComponent<GameManeger>().Glow[GetComponent<GameManeger>().currentPlayerIndex + 1].GetComponent<Animator>().SetBool("Anime", true);
@@ -1151,7 +1151,7 @@ public class ScoreManeger : MonoBehaviour {
         if (!Winner) {
             yield return new WaitForSeconds(2);
             if (GetComponent<GameManeger>().currentPlayerIndex == 3) {
-                GetComponent<GameManeger>().Glow[0].GetComponent<Image>().color = new Color(0, 0, 0, 174);
+                GetComponent<GameManeger>().Glow[0].GetComponent<Image>().color = new Color(0, 0, 0, 174/255f);
             }
             else {
                 GetComponent<GameManeger>().Glow[GetComponent<GameManeger>().currentPlayerIndex + 1].GetComponent<Animator>().SetBool("Anime", true);

@@ -41,6 +41,12 @@ public class FacebookTests
         Assert.Equal("Asha", World.Text("UserName"));
         Assert.NotNull(Engine.Find("Pic").GetComponent<Image>().sprite);
 
+        System.IO.File.Delete(Application.persistentDataPath + "/playerInfo.dat");
+        World.Start(1, data, server: true);
+        World.Run(0.1f);
+        Assert.Equal("Asha", World.Text("UserName"));
+        Assert.DoesNotContain(World.Lines, l => l.Contains("Exception"));
+
         World.Start(1, offline: true);
         World.Run(0.2f);
         World.Click("FBBtn");
@@ -68,12 +74,12 @@ public class FacebookTests
         World.Click("InviteBTN");
         Assert.Equal("Login To Facebook", World.Text("InfoTitle"));
 
-        LoggedIn();
+        var data = LoggedIn();
         World.Click("InviteBTN");
         World.Run(0.3f);
         Assert.Equal(60, Entries("FriendFAB"));
         Assert.Contains(World.Lines, l => l == "Name: \"Aarav Shah\"");
-        Assert.Equal("60 out of 64And0", World.Text("InviteMiniTitle"));
+        Assert.Equal("60 out of 64And93", World.Text("InviteMiniTitle"));
         Assert.Equal(60f / 64, Engine.Find("BAR").GetComponent<Image>().fillAmount, 3);
 
         World.Click("SendInvites");
@@ -84,6 +90,12 @@ public class FacebookTests
         Assert.False(World.Shown("InviteBTN"));
         Assert.Equal("OFF", PlayerPrefs.GetString("Invite"));
         Assert.NotEqual("", PlayerPrefs.GetString("inviteTime"));
+
+        PlayerPrefs.SetString("inviteTime", System.DateTime.Now.AddDays(-1).AddSeconds(-5).ToString());
+        World.Start(1, data, server: true);
+        World.Run(0.5f);
+        Assert.Equal("ON", PlayerPrefs.GetString("Invite"));
+        Assert.True(World.Shown("InviteBTN"));
     }
 
     [Fact]
@@ -100,6 +112,7 @@ public class FacebookTests
         Assert.Equal(4, Entries("IFriendFAB"));
         GameServer.Invites.Remove("10001");
         for (int i = 1; i <= 4; i++) World.Click("Invite", i);
+        World.Click("Invite", 4);
         World.Run(0.1f);
         Assert.Equal(new[] { "20001", "20002", "20003" }, GameServer.Invites["10001"]);
         Assert.True(World.Shown("SE"));

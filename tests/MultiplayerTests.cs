@@ -45,6 +45,8 @@ public class MultiplayerTests
             Assert.True(World.RunUntil(() => World.Text("mDebug") == i.ToString(), 5));
         }
         Assert.False(World.Shown("Wait"));
+        var seat = typeof(WELVONORNetworkManeger).GetField("currentPlayerIndex", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        Assert.Equal(3, seat.GetValue(Engine.Find("NetManeger").GetComponent<WELVONORNetworkManeger>()));
         Assert.Equal("", Master("QueryMS.php?gameType=Mendicot"));
         peers.ForEach(p => p.Close());
     }

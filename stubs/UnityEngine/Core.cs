@@ -224,7 +224,7 @@ namespace UnityEngine
 
     /// <summary>A GET done at once (the routine that yields it goes on next frame). http and
     /// https requests go to GAME_SERVER with their path and query; file:// reads a file.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly byte[] bytes = new byte[0];
@@ -256,6 +256,9 @@ namespace UnityEngine
             }
             text = Encoding.UTF8.GetString(bytes);
         }
+
+        /// <summary>Nothing is held open: the reply is read whole in the constructor.</summary>
+        public void Dispose() { }
     }
 }
 

@@ -430,9 +430,8 @@ public class AIPlayer : Player {
 				}
 
 			}else{
-				int chk=0;
 				//仿らなくてはならないカードが存在しないので強い色を探す
-				chk = findLargColor();
+				int chk = findLargColor();
 				if (MendiFinder(chk) == true && Othere.GetComponent<ScoreManeger> ().TrampColor == 0) {
 					if (chk == 1) {
 						ans = MendiID (1);
@@ -936,45 +935,45 @@ public class AIPlayer : Player {
 	/// </summary>
 	int findLargerThanCard(int mCol,int thr){
 		pointer = -1;
-		int Ole = -1;
-		int Otom = -1;
+		int leaderSeat = -1;
+		int partnerSeat = -1;
 
-		// The seat indices count back from the current player: fill is the seat just before, Otom
-		// two before, Ole three before, with -1 wrapped to 3. With currentPlayerIndex 3 that gives
-		// fill 2, Otom 1, Ole 0; with 1 it gives fill 0, Otom 3, Ole 2.
-		int fill = Othere.GetComponent<GameManeger> ().currentPlayerIndex - 1;
-		int fillinline = Othere.GetComponent<GameManeger> ().currentPlayerIndex - 2;
-		if(fillinline==-1){
-			Otom = 3;
+		// The seat indices count back from the current player: previousSeat is the seat just
+		// before, partnerSeat two before, leaderSeat three before, with -1 wrapped to 3. With
+		// currentPlayerIndex 3 that gives previousSeat 2, partnerSeat 1, leaderSeat 0; with 1 it
+		// gives previousSeat 0, partnerSeat 3, leaderSeat 2.
+		int previousSeat = Othere.GetComponent<GameManeger> ().currentPlayerIndex - 1;
+		int twoBefore = Othere.GetComponent<GameManeger> ().currentPlayerIndex - 2;
+		if(twoBefore==-1){
+			partnerSeat = 3;
 		}else{
-			Otom = fillinline;
+			partnerSeat = twoBefore;
 		}
 
-		Ole = Otom - 1;
-		if (Ole == -1) {
-			Ole = 3;
+		leaderSeat = partnerSeat - 1;
+		if (leaderSeat == -1) {
+			leaderSeat = 3;
 		}
-		Card tp = Othere.GetComponent<ScoreManeger> ().OtherAI (fill);
+		Card previousCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (previousSeat);
 
 		if(mCol==1)
 		{
 			if (thr == 2) {
 				
 				for (int i = 0; i < Hart.Count; i++) {
-					CardVal st = Hart [i];
-					Debug.Log (st.CValue.ToString ());
+					Debug.Log (Hart [i].CValue.ToString ());
 
 					// Finds the lowest card strictly greater than the previous player's card,
 					// skipping 9. With cards 4, 9, 11, 12 against a 7 this picks 11. An equal
 					// value does not count as beating.
 					if (pointer == -1) {
-						if (Hart [i].CValue > tp.CValue) {
+						if (Hart [i].CValue > previousCard.CValue) {
 							if (Hart [i].CValue != 9) {
 								pointer = i;
 							}
 						}
 					} else {
-						if (Hart [i].CValue > tp.CValue) {
+						if (Hart [i].CValue > previousCard.CValue) {
 							if (Hart [i].CValue < Hart [pointer].CValue) {
 								if (Hart [i].CValue != 9) {
 									pointer = i;
@@ -989,13 +988,13 @@ public class AIPlayer : Player {
 				
 
 
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
 				// In third position, when the card two seats back already beats the previous
 				// player's card, nothing is spent trying to win. Either the smallest card goes, or
 				// the 9 when that card is 13 and there is no trump.
-				if (Three.CValue > tp.CValue) {
+				if (partnerCard.CValue > previousCard.CValue) {
 					if (Othere.GetComponent<ScoreManeger> ().isTramp == false) {
-						if (Three.CValue == 13 && MendiFinder (1) == true) {
+						if (partnerCard.CValue == 13 && MendiFinder (1) == true) {
 							pointer = MendiID (1);
 						} else {
 							pointer = findSmalestCard (1);
@@ -1005,17 +1004,16 @@ public class AIPlayer : Player {
 					}
 				} else {
 					for (int i = 0; i < Hart.Count; i++) {
-						CardVal st = Hart [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Hart [i].CValue.ToString ());
 
 						if (pointer == -1) {
-							if (Hart [i].CValue > tp.CValue) {
+							if (Hart [i].CValue > previousCard.CValue) {
 								if (Hart [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Hart [i].CValue > tp.CValue) {
+							if (Hart [i].CValue > previousCard.CValue) {
 								if (Hart [i].CValue < Hart [pointer].CValue) {
 									if (Hart [i].CValue != 9) {
 										pointer = i;
@@ -1028,12 +1026,12 @@ public class AIPlayer : Player {
 					}
 				}
 			}else if(thr==4){
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
-				Card Okarape = Othere.GetComponent<ScoreManeger> ().OtherAI (Ole);
-				// In fourth position Ole is the leader's seat. When the card two seats back is
-				// highest of the three, the 9 is played if held, otherwise the smallest card.
-				if (Three.CValue > tp.CValue) {
-					if (Three.CValue > Okarape.CValue) {
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
+				Card leaderCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (leaderSeat);
+				// In fourth position, when the partner's card is highest of the three, the 9 is played
+				// if held, otherwise the smallest card.
+				if (partnerCard.CValue > previousCard.CValue) {
+					if (partnerCard.CValue > leaderCard.CValue) {
 						if (MendiFinder (1) == true) {
 							pointer = MendiID (1);
 						} else {
@@ -1044,18 +1042,18 @@ public class AIPlayer : Player {
 						// When the leader's card is higher and below 7, the 9 is played if held.
 						// Otherwise this tries to beat the leader's card, not the previous
 						// player's.
-						if (Okarape.CValue < 7 && MendiFinder (1) == true) {
+						if (leaderCard.CValue < 7 && MendiFinder (1) == true) {
 							pointer = MendiID (1);
 						} else {
 							for (int i = 0; i < Hart.Count; i++) {
 								if (pointer == -1) {
-									if (Hart [i].CValue > Okarape.CValue) {
+									if (Hart [i].CValue > leaderCard.CValue) {
 										if (Hart [i].CValue != 9) {
 											pointer = i;
 										}
 									}
 								} else {
-									if (Hart [i].CValue > Okarape.CValue) {
+									if (Hart [i].CValue > leaderCard.CValue) {
 										if (Hart [i].CValue < Hart [pointer].CValue) {
 											if (Hart [i].CValue != 9) {
 												pointer = i;
@@ -1070,17 +1068,16 @@ public class AIPlayer : Player {
 					// When the previous player's card is highest, the same cheapest-winner search
 					// as in second position is used.
 					for (int i = 0; i < Hart.Count; i++) {
-						CardVal st = Hart [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Hart [i].CValue.ToString ());
 
 						if (pointer == -1) {
-							if (Hart [i].CValue > tp.CValue) {
+							if (Hart [i].CValue > previousCard.CValue) {
 								if (Hart [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Hart [i].CValue > tp.CValue) {
+							if (Hart [i].CValue > previousCard.CValue) {
 								if (Hart [i].CValue < Hart [pointer].CValue) {
 									if (Hart [i].CValue != 9) {
 										pointer = i;
@@ -1095,8 +1092,7 @@ public class AIPlayer : Player {
 			}
 			// Logging only, and guarded so an index of -1 is never read.
 			if(pointer!=-1){
-				CardVal st = Hart [pointer];
-				Debug.Log (st.CValue.ToString ());
+				Debug.Log (Hart [pointer].CValue.ToString ());
 			}
 		}
 		else if(mCol==2)
@@ -1104,17 +1100,16 @@ public class AIPlayer : Player {
 			if (thr == 2) {
 				
 				for (int i = 0; i < Dimond.Count; i++) {
-					CardVal st = Dimond [i];
-					Debug.Log (st.CValue.ToString ());
+					Debug.Log (Dimond [i].CValue.ToString ());
 
 					if (pointer == -1) {
-						if (Dimond [i].CValue > tp.CValue) {
+						if (Dimond [i].CValue > previousCard.CValue) {
 							if (Dimond [i].CValue != 9) {
 								pointer = i;
 							}
 						}
 					} else {
-						if (Dimond [i].CValue > tp.CValue) {
+						if (Dimond [i].CValue > previousCard.CValue) {
 							if (Dimond [i].CValue < Dimond [pointer].CValue) {
 								if (Dimond [i].CValue != 9) {
 									pointer = i;
@@ -1127,10 +1122,10 @@ public class AIPlayer : Player {
 				}
 			}else if(thr==3){
 				
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
-				if (Three.CValue > tp.CValue) {
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
+				if (partnerCard.CValue > previousCard.CValue) {
 					if (Othere.GetComponent<ScoreManeger> ().isTramp == false) {
-						if (Three.CValue == 13 && MendiFinder (2) == true) {
+						if (partnerCard.CValue == 13 && MendiFinder (2) == true) {
 							pointer = MendiID (2);
 						} else {
 							pointer = findSmalestCard (2);
@@ -1140,17 +1135,16 @@ public class AIPlayer : Player {
 					}
 				} else {
 					for (int i = 0; i < Dimond.Count; i++) {
-						CardVal st = Dimond [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Dimond [i].CValue.ToString ());
 
 						if (pointer == -1) {
-							if (Dimond [i].CValue > tp.CValue) {
+							if (Dimond [i].CValue > previousCard.CValue) {
 								if (Dimond [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Dimond [i].CValue > tp.CValue) {
+							if (Dimond [i].CValue > previousCard.CValue) {
 								if (Dimond [i].CValue < Dimond [pointer].CValue) {
 									if (Dimond [i].CValue != 9) {
 										pointer = i;
@@ -1163,10 +1157,10 @@ public class AIPlayer : Player {
 					}
 				}
 			}else if(thr==4){
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
-				Card Okarape = Othere.GetComponent<ScoreManeger> ().OtherAI (Ole);
-				if (Three.CValue > tp.CValue) {
-					if (Three.CValue > Okarape.CValue) {
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
+				Card leaderCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (leaderSeat);
+				if (partnerCard.CValue > previousCard.CValue) {
+					if (partnerCard.CValue > leaderCard.CValue) {
 						if (MendiFinder (2) == true) {
 							pointer = MendiID (2);
 						} else {
@@ -1174,18 +1168,18 @@ public class AIPlayer : Player {
 						}
 
 					} else {
-						if (Okarape.CValue < 7 && MendiFinder (2) == true) {
+						if (leaderCard.CValue < 7 && MendiFinder (2) == true) {
 							pointer = MendiID (2);
 						} else {
 							for (int i = 0; i < Dimond.Count; i++) {
 								if (pointer == -1) {
-									if (Dimond [i].CValue > Okarape.CValue) {
+									if (Dimond [i].CValue > leaderCard.CValue) {
 										if (Dimond [i].CValue != 9) {
 											pointer = i;
 										}
 									}
 								} else {
-									if (Dimond [i].CValue > Okarape.CValue) {
+									if (Dimond [i].CValue > leaderCard.CValue) {
 										if (Dimond [i].CValue < Dimond [pointer].CValue) {
 											if (Dimond [i].CValue != 9) {
 												pointer = i;
@@ -1198,17 +1192,16 @@ public class AIPlayer : Player {
 					}
 				} else {
 					for (int i = 0; i < Dimond.Count; i++) {
-						CardVal st = Dimond [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Dimond [i].CValue.ToString ());
 						
 						if (pointer == -1) {
-							if (Dimond [i].CValue > tp.CValue) {
+							if (Dimond [i].CValue > previousCard.CValue) {
 								if (Dimond [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Dimond [i].CValue > tp.CValue) {
+							if (Dimond [i].CValue > previousCard.CValue) {
 								if (Dimond [i].CValue < Dimond [pointer].CValue) {
 									if (Dimond [i].CValue != 9) {
 										pointer = i;
@@ -1220,8 +1213,7 @@ public class AIPlayer : Player {
 				}
 			}
 			if(pointer!=-1){
-				CardVal st = Dimond [pointer];
-				Debug.Log (st.CValue.ToString ());
+				Debug.Log (Dimond [pointer].CValue.ToString ());
 			}
 		}
 		else if(mCol==3)
@@ -1229,17 +1221,16 @@ public class AIPlayer : Player {
 			if (thr == 2) {
 				
 				for (int i = 0; i < Clube.Count; i++) {
-					CardVal st = Clube [i];
-					Debug.Log (st.CValue.ToString ());
+					Debug.Log (Clube [i].CValue.ToString ());
 
 					if (pointer == -1) {
-						if (Clube [i].CValue > tp.CValue) {
+						if (Clube [i].CValue > previousCard.CValue) {
 							if (Clube [i].CValue != 9) {
 								pointer = i;
 							}
 						}
 					} else {
-						if (Clube [i].CValue > tp.CValue) {
+						if (Clube [i].CValue > previousCard.CValue) {
 							if (Clube [i].CValue < Clube [pointer].CValue) {
 								if (Clube [i].CValue != 9) {
 									pointer = i;
@@ -1250,10 +1241,10 @@ public class AIPlayer : Player {
 				}
 			}else if(thr==3){
 			
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
-				if (Three.CValue > tp.CValue) {
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
+				if (partnerCard.CValue > previousCard.CValue) {
 					if (Othere.GetComponent<ScoreManeger> ().isTramp == false) {
-						if (Three.CValue == 13 && MendiFinder (3) == true) {
+						if (partnerCard.CValue == 13 && MendiFinder (3) == true) {
 							pointer = MendiID (3);
 						} else {
 							pointer = findSmalestCard (3);
@@ -1263,17 +1254,16 @@ public class AIPlayer : Player {
 					}
 				} else {
 					for (int i = 0; i < Clube.Count; i++) {
-						CardVal st = Clube [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Clube [i].CValue.ToString ());
 
 						if (pointer == -1) {
-							if (Clube [i].CValue > tp.CValue) {
+							if (Clube [i].CValue > previousCard.CValue) {
 								if (Clube [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Clube [i].CValue > tp.CValue) {
+							if (Clube [i].CValue > previousCard.CValue) {
 								if (Clube [i].CValue < Clube [pointer].CValue) {
 									if (Clube [i].CValue != 9) {
 										pointer = i;
@@ -1284,10 +1274,10 @@ public class AIPlayer : Player {
 					}
 				}
 			}else if(thr==4){
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
-				Card Okarape = Othere.GetComponent<ScoreManeger> ().OtherAI (Ole);
-				if (Three.CValue > tp.CValue) {
-					if (Three.CValue > Okarape.CValue) {
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
+				Card leaderCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (leaderSeat);
+				if (partnerCard.CValue > previousCard.CValue) {
+					if (partnerCard.CValue > leaderCard.CValue) {
 						if (MendiFinder (3) == true) {
 							pointer = MendiID (3);
 						} else {
@@ -1295,18 +1285,18 @@ public class AIPlayer : Player {
 						}
 
 					} else {
-						if (Okarape.CValue < 7 && MendiFinder (3) == true) {
+						if (leaderCard.CValue < 7 && MendiFinder (3) == true) {
 							pointer = MendiID (3);
 						} else {
 							for (int i = 0; i < Clube.Count; i++) {
 								if (pointer == -1) {
-									if (Clube [i].CValue > Okarape.CValue) {
+									if (Clube [i].CValue > leaderCard.CValue) {
 										if (Clube [i].CValue != 9) {
 											pointer = i;
 										}
 									}
 								} else {
-									if (Clube [i].CValue > Okarape.CValue) {
+									if (Clube [i].CValue > leaderCard.CValue) {
 										if (Clube [i].CValue < Clube [pointer].CValue) {
 											if (Clube [i].CValue != 9) {
 												pointer = i;
@@ -1319,17 +1309,16 @@ public class AIPlayer : Player {
 					}
 				} else {
 					for (int i = 0; i < Clube.Count; i++) {
-						CardVal st = Clube [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Clube [i].CValue.ToString ());
 				
 						if (pointer == -1) {
-							if (Clube [i].CValue > tp.CValue) {
+							if (Clube [i].CValue > previousCard.CValue) {
 								if (Clube [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Clube [i].CValue > tp.CValue) {
+							if (Clube [i].CValue > previousCard.CValue) {
 								if (Clube [i].CValue < Clube [pointer].CValue) {
 									if (Clube [i].CValue != 9) {
 										pointer = i;
@@ -1341,8 +1330,7 @@ public class AIPlayer : Player {
 				}
 			}
 			if(pointer!=-1){
-				CardVal st = Clube [pointer];
-				Debug.Log (st.CValue.ToString ());
+				Debug.Log (Clube [pointer].CValue.ToString ());
 			}
 		}
 		else if(mCol==4)
@@ -1350,17 +1338,16 @@ public class AIPlayer : Player {
 			if (thr == 2) {
 			
 				for (int i = 0; i < Spade.Count; i++) {
-					CardVal st = Spade [i];
-					Debug.Log (st.CValue.ToString ());
+					Debug.Log (Spade [i].CValue.ToString ());
 
 					if (pointer == -1) {
-						if (Spade [i].CValue > tp.CValue) {
+						if (Spade [i].CValue > previousCard.CValue) {
 							if (Spade [i].CValue != 9) {
 								pointer = i;
 							}
 						}
 					} else {
-						if (Spade [i].CValue > tp.CValue) {
+						if (Spade [i].CValue > previousCard.CValue) {
 							if (Spade [i].CValue < Spade [pointer].CValue) {
 								if (Spade [i].CValue != 9) {
 									pointer = i;
@@ -1371,10 +1358,10 @@ public class AIPlayer : Player {
 				}
 			}else if(thr==3){
 				
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
-				if (Three.CValue > tp.CValue) {
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
+				if (partnerCard.CValue > previousCard.CValue) {
 					if (Othere.GetComponent<ScoreManeger> ().isTramp == false) {
-						if (Three.CValue == 13 && MendiFinder (4) == true) {
+						if (partnerCard.CValue == 13 && MendiFinder (4) == true) {
 							pointer = MendiID (4);
 						} else {
 							pointer = findSmalestCard (4);
@@ -1384,17 +1371,16 @@ public class AIPlayer : Player {
 					}
 				}else{
 					for (int i = 0; i < Spade.Count; i++) {
-						CardVal st = Spade [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Spade [i].CValue.ToString ());
 
 						if (pointer == -1) {
-							if (Spade [i].CValue > tp.CValue) {
+							if (Spade [i].CValue > previousCard.CValue) {
 								if (Spade [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Spade [i].CValue > tp.CValue) {
+							if (Spade [i].CValue > previousCard.CValue) {
 								if (Spade [i].CValue < Spade [pointer].CValue) {
 									if (Spade [i].CValue != 9) {
 										pointer = i;
@@ -1405,10 +1391,10 @@ public class AIPlayer : Player {
 					}
 				}
 			}else if(thr==4){
-				Card Three = Othere.GetComponent<ScoreManeger> ().OtherAI (Otom);
-				Card Okarape = Othere.GetComponent<ScoreManeger> ().OtherAI (Ole);
-				if (Three.CValue > tp.CValue) {
-					if (Three.CValue > Okarape.CValue) {
+				Card partnerCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (partnerSeat);
+				Card leaderCard = Othere.GetComponent<ScoreManeger> ().PlayedCard (leaderSeat);
+				if (partnerCard.CValue > previousCard.CValue) {
+					if (partnerCard.CValue > leaderCard.CValue) {
 						if (MendiFinder (4) == true) {
 							pointer = MendiID (4);
 						} else {
@@ -1416,18 +1402,18 @@ public class AIPlayer : Player {
 						}
 
 					} else {
-						if (Okarape.CValue < 7 && MendiFinder (4) == true) {
+						if (leaderCard.CValue < 7 && MendiFinder (4) == true) {
 							pointer = MendiID (4);
 						} else {
 							for (int i = 0; i < Spade.Count; i++) {
 								if (pointer == -1) {
-									if (Spade [i].CValue > Okarape.CValue) {
+									if (Spade [i].CValue > leaderCard.CValue) {
 										if (Spade [i].CValue != 9) {
 											pointer = i;
 										}
 									}
 								} else {
-									if (Spade [i].CValue > Okarape.CValue) {
+									if (Spade [i].CValue > leaderCard.CValue) {
 										if (Spade [i].CValue < Spade [pointer].CValue) {
 											if (Spade [i].CValue != 9) {
 												pointer = i;
@@ -1440,17 +1426,16 @@ public class AIPlayer : Player {
 					}
 				} else {
 					for (int i = 0; i < Spade.Count; i++) {
-						CardVal st = Spade [i];
-						Debug.Log (st.CValue.ToString ());
+						Debug.Log (Spade [i].CValue.ToString ());
 				
 						if (pointer == -1) {
-							if (Spade [i].CValue > tp.CValue) {
+							if (Spade [i].CValue > previousCard.CValue) {
 								if (Spade [i].CValue != 9) {
 									pointer = i;
 								}
 							}
 						} else {
-							if (Spade [i].CValue > tp.CValue) {
+							if (Spade [i].CValue > previousCard.CValue) {
 								if (Spade [i].CValue < Spade [pointer].CValue) {
 									if (Spade [i].CValue != 9) {
 										pointer = i;
@@ -1462,8 +1447,7 @@ public class AIPlayer : Player {
 				}
 			}
 			if(pointer!=-1){
-				CardVal st = Spade [pointer];
-				Debug.Log (st.CValue.ToString ());
+				Debug.Log (Spade [pointer].CValue.ToString ());
 			}
 		}
 		return pointer;

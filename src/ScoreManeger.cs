@@ -54,14 +54,14 @@ public class ScoreManeger : MonoBehaviour {
     int TeamAScoreI;
     int TeamBScoreI;
     /// <summary>
-    /// Counts CValue 9 cards taken per team. These also index TeamC and TeamD, so each must stay at
-    /// 4 or below.
+    /// Counts CValue 9 cards taken per team. These also index TeamAMendi and TeamBMendi, so each
+    /// must stay at 4 or below.
     /// </summary>
     int TeamAScoreM;
     int TeamBScoreM;
     /// <summary>
     /// Counts CValue 9 cards taken by both teams together. When it reaches 4, the end-of-round
-    /// check in RO runs.
+    /// check in EndTrick runs.
     /// </summary>
     int MendiNUmber;
     /// <summary>
@@ -75,10 +75,10 @@ public class ScoreManeger : MonoBehaviour {
     /// trick by trick and never cleared.
     /// </summary>
     Card[] THR = new Card[4];
-    CardVal[] TeamC = new CardVal[4];
-    CardVal[] TeamD = new CardVal[4];
+    CardVal[] TeamAMendi = new CardVal[4];
+    CardVal[] TeamBMendi = new CardVal[4];
     /// <summary>
-    /// Once true, RO stops handing out turns and shows the result.
+    /// Once true, EndTrick stops handing out turns and shows the result.
     /// </summary>
     bool Winner;
 
@@ -92,15 +92,13 @@ public class ScoreManeger : MonoBehaviour {
     /// so callers can check following.
     /// </summary>
     public int NextCall(int player,int Throgh) {
-        // Seat 0's arena is switched on, while the other seats' arenas are made opaque. RO undoes
-        // both after each trick.
+        // Seat 0's arena is switched on, while the other seats' arenas are made opaque. EndTrick
+        // undoes both after each trick.
         if (player==0) {
             Arena[player].SetActive(true);
         }
         else {
-            Color col = Color.white;
-            col.a = 1;
-            Arena[player].GetComponent<Image>().color = col;
+            Arena[player].GetComponent<Image>().color = Color.white;
         }
   
         THR[player] = Arena[player].GetComponentInChildren<Card>();
@@ -153,13 +151,13 @@ public class ScoreManeger : MonoBehaviour {
             Trump.transform.GetComponent<Card>().setVal(THR[player].CSprite, THR[player].CValue, THR[player].CColor);
             isTramp = true;
         }
-        // Cards 1 to 3 pass the turn on. The fourth card goes to RO, which picks the next leader
-        // from the trick winner.
+        // Cards 1 to 3 pass the turn on. The fourth card goes to EndTrick, which picks the next
+        // leader from the trick winner.
         if (Throgh<4) {
-            StartCoroutine(TH());
+            StartCoroutine(PassTurn());
         }
         else {
-            StartCoroutine(RO());
+            StartCoroutine(EndTrick());
         }
         return RoundColor;
 		}
@@ -686,7 +684,7 @@ public class ScoreManeger : MonoBehaviour {
 	/// any other index highlights the seat after it. The wait is skipped when index is 3, so the
 	/// seat-0 turn starts at once.
 	/// </summary>
-	IEnumerator TH() {
+	IEnumerator PassTurn() {
         if(GetComponent<GameManeger>().currentPlayerIndex == 3) {
             GetComponent<GameManeger>().Glow[0].GetComponent<Image>().color = new Color(0,0,0,174/255f);
         }
@@ -703,12 +701,12 @@ public class ScoreManeger : MonoBehaviour {
 	}
     /// <summary>
     /// Stores the trick winner as the seat just before it, wrapping round: winner 0 stores 3,
-    /// winner 1 stores 0, winner 2 stores 1 and winner 3 stores 2. This matches TH, which acts on
-    /// index + 1, so the winner leads the next trick. Trump cards are searched first, then the lead
-    /// suit, using the same seat order and strict comparisons as the scoring methods, so the
-    /// credited team and the next leader come from the same card.
+    /// winner 1 stores 0, winner 2 stores 1 and winner 3 stores 2. This matches PassTurn, which
+    /// acts on index + 1, so the winner leads the next trick. Trump cards are searched first, then
+    /// the lead suit, using the same seat order and strict comparisons as the scoring methods, so
+    /// the credited team and the next leader come from the same card.
     /// </summary>
-    IEnumerator RO() {
+    IEnumerator EndTrick() {
         if (isTramp && THR[0].CColor == TrampColor || THR[1].CColor == TrampColor || THR[2].CColor == TrampColor || THR[3].CColor == TrampColor) {
 
             if (THR[0].CColor == TrampColor) {
@@ -1137,7 +1135,7 @@ public class ScoreManeger : MonoBehaviour {
         // on until mRound reaches 13, so tricks decide the result. Any other split ends the round
         // at once.
         if (MendiNUmber == 4) {
-            if((TeamAScoreM==2&& TeamAScoreM == 2)){
+            if((TeamAScoreM==2&& TeamBScoreM == 2)){
                 if (GetComponent<GameManeger>().mRound == 13) {
                     Winner = true;
                 }
@@ -1146,8 +1144,8 @@ public class ScoreManeger : MonoBehaviour {
                 Winner = true;
             }
         }
-        // This path resets the table the same way TH passes the turn, but first the played cards
-        // are hidden again.
+        // This path resets the table the same way PassTurn passes the turn, but first the played
+        // cards are hidden again.
         if (!Winner) {
             yield return new WaitForSeconds(2);
             if (GetComponent<GameManeger>().currentPlayerIndex == 3) {
@@ -1173,21 +1171,22 @@ public class ScoreManeger : MonoBehaviour {
         }
         else if (Winner) {
             yield return new WaitForSeconds(1);
-            // Started by name, so renaming ResultDE would break this call without a compile error.
-            StartCoroutine("ResultDE");
+            // Started by name, so renaming ShowResult would break this call without a compile
+            // error.
+            StartCoroutine("ShowResult");
         }
     }
     /// <summary>
     /// Plays the result screen in 0.2 second steps. Buttons are hidden first and shown last, so
     /// nothing can be pressed before the outcome and stored score are on screen.
     /// </summary>
-    IEnumerator ResultDE() {
+    IEnumerator ShowResult() {
         // These are copies, so counting them down leaves the real totals intact for the outcome
         // checks below.
-        int A = TeamAScoreM;
-        int B = TeamBScoreM;
-        int C = 0;
-        int D = 0;
+        int teamALeft = TeamAScoreM;
+        int teamBLeft = TeamBScoreM;
+        int teamASlot = 0;
+        int teamBSlot = 0;
         Result.SetActive(true);
         ResultIDE.SetActive(true);
         QuitIDE.SetActive(false);
@@ -1195,19 +1194,19 @@ public class ScoreManeger : MonoBehaviour {
         btnL.SetActive(false);
         btnR.SetActive(false);
         // Fills Team A's collected cards first, then Team B's, one per step. This is four steps,
-        // one per collected card. For example, with A at 3 and B at 1, steps 1 to 3 show
-        // TeamC[0..2] and step 4 shows TeamD[0].
+        // one per collected card. For example, with Team A at 3 and Team B at 1, steps 1 to 3 show
+        // TeamAMendi[0..2] and step 4 shows TeamBMendi[0].
         for (int i = 0;i<4;i++) {
             yield return new WaitForSeconds(.2f);
-            if (A > 0) {
-                TeamA[C].GetComponent<Image>().sprite = TeamC[C].CSprite;
-                C++;
-                A--;
+            if (teamALeft > 0) {
+                TeamA[teamASlot].GetComponent<Image>().sprite = TeamAMendi[teamASlot].CSprite;
+                teamASlot++;
+                teamALeft--;
             }
-            else if (B > 0) {
-                TeamB[D].GetComponent<Image>().sprite = TeamD[D].CSprite;
-                D++;
-                B--;
+            else if (teamBLeft > 0) {
+                TeamB[teamBSlot].GetComponent<Image>().sprite = TeamBMendi[teamBSlot].CSprite;
+                teamBSlot++;
+                teamBLeft--;
             }
 
         }
@@ -1249,8 +1248,7 @@ public class ScoreManeger : MonoBehaviour {
         }
         yield return new WaitForSeconds(.2f);
         // Read after the award above, so the shown total already includes this round's points.
-        int scoreE = PlayerPrefs.GetInt("Score");
-        ScoreT.GetComponent<Text>().text = scoreE.ToString();
+        ScoreT.GetComponent<Text>().text = PlayerPrefs.GetInt("Score").ToString();
         ScoreM.SetActive(true);
         yield return new WaitForSeconds(.2f);
         btnL.SetActive(true);
@@ -1280,94 +1278,94 @@ public class ScoreManeger : MonoBehaviour {
     /// are checked 0 to 3, so the slot order follows seat order within a trick. Even seats test
     /// TeameA and odd seats test TeameB, and both flags point to the same winner. MendiNUmber gives
     /// the display slot, which is shared by both teams: for example, a team's first card in the
-    /// third pickup goes to slot 2, or slot 6 for Team B. TeamC and TeamD are filled densely by the
-    /// per-team counters instead.
+    /// third pickup goes to slot 2, or slot 6 for Team B. TeamAMendi and TeamBMendi are filled
+    /// densely by the per-team counters instead.
     /// </summary>
     void MendiCollector() {
         if (THR[0].CValue == 9) {
             if (TeameA) {
-                TeamC[TeamAScoreM].CColor = THR[0].CColor;
-                TeamC[TeamAScoreM].CValue = THR[0].CValue;
-                TeamC[TeamAScoreM].CSprite = THR[0].CSprite;
+                TeamAMendi[TeamAScoreM].CColor = THR[0].CColor;
+                TeamAMendi[TeamAScoreM].CValue = THR[0].CValue;
+                TeamAMendi[TeamAScoreM].CSprite = THR[0].CSprite;
                 TeamAScoreM++;
                 // Opaque white makes the slot visible, since empty slots are not shown until a
                 // card lands in them.
-                Mendi[MendiNUmber].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber].transform.GetComponent<Card>().setVal(THR[0].CSprite, THR[0].CValue, THR[0].CColor);
             }
             else {
-                TeamD[TeamBScoreM].CColor = THR[0].CColor;
-                TeamD[TeamBScoreM].CValue = THR[0].CValue;
-                TeamD[TeamBScoreM].CSprite = THR[0].CSprite;
+                TeamBMendi[TeamBScoreM].CColor = THR[0].CColor;
+                TeamBMendi[TeamBScoreM].CValue = THR[0].CValue;
+                TeamBMendi[TeamBScoreM].CSprite = THR[0].CSprite;
                 TeamBScoreM++;
-                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber + 4].transform.GetComponent<Card>().setVal(THR[0].CSprite, THR[0].CValue, THR[0].CColor);
             }
             MendiNUmber++;
         }
         if (THR[1].CValue == 9) {
             if (TeameB) {
-                TeamD[TeamBScoreM].CColor = THR[1].CColor;
-                TeamD[TeamBScoreM].CValue = THR[1].CValue;
-                TeamD[TeamBScoreM].CSprite = THR[1].CSprite;
+                TeamBMendi[TeamBScoreM].CColor = THR[1].CColor;
+                TeamBMendi[TeamBScoreM].CValue = THR[1].CValue;
+                TeamBMendi[TeamBScoreM].CSprite = THR[1].CSprite;
                 TeamBScoreM++;
-                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber + 4].transform.GetComponent<Card>().setVal(THR[1].CSprite, THR[1].CValue, THR[1].CColor);
             }
             else {
-                TeamC[TeamAScoreM].CColor = THR[1].CColor;
-                TeamC[TeamAScoreM].CValue = THR[1].CValue;
-                TeamC[TeamAScoreM].CSprite = THR[1].CSprite;
+                TeamAMendi[TeamAScoreM].CColor = THR[1].CColor;
+                TeamAMendi[TeamAScoreM].CValue = THR[1].CValue;
+                TeamAMendi[TeamAScoreM].CSprite = THR[1].CSprite;
                 TeamAScoreM++;
-                Mendi[MendiNUmber].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber].transform.GetComponent<Card>().setVal(THR[1].CSprite, THR[1].CValue, THR[1].CColor);
             }
             MendiNUmber++;
         }
         if (THR[2].CValue == 9) {
             if (TeameA) {
-                TeamC[TeamAScoreM].CColor = THR[2].CColor;
-                TeamC[TeamAScoreM].CValue = THR[2].CValue;
-                TeamC[TeamAScoreM].CSprite = THR[2].CSprite;
+                TeamAMendi[TeamAScoreM].CColor = THR[2].CColor;
+                TeamAMendi[TeamAScoreM].CValue = THR[2].CValue;
+                TeamAMendi[TeamAScoreM].CSprite = THR[2].CSprite;
                 TeamAScoreM++;
-                Mendi[MendiNUmber].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber].transform.GetComponent<Card>().setVal(THR[2].CSprite, THR[2].CValue, THR[2].CColor);
             }
             else {
-                TeamD[TeamBScoreM].CColor = THR[2].CColor;
-                TeamD[TeamBScoreM].CValue = THR[2].CValue;
-                TeamD[TeamBScoreM].CSprite = THR[2].CSprite;
+                TeamBMendi[TeamBScoreM].CColor = THR[2].CColor;
+                TeamBMendi[TeamBScoreM].CValue = THR[2].CValue;
+                TeamBMendi[TeamBScoreM].CSprite = THR[2].CSprite;
                 TeamBScoreM++;
-                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber + 4].transform.GetComponent<Card>().setVal(THR[2].CSprite, THR[2].CValue, THR[2].CColor);
             }
             MendiNUmber++;
         }
         if (THR[3].CValue == 9) {
             if (TeameB) {
-                TeamD[TeamBScoreM].CColor = THR[3].CColor;
-                TeamD[TeamBScoreM].CValue = THR[3].CValue;
-                TeamD[TeamBScoreM].CSprite = THR[3].CSprite;
+                TeamBMendi[TeamBScoreM].CColor = THR[3].CColor;
+                TeamBMendi[TeamBScoreM].CValue = THR[3].CValue;
+                TeamBMendi[TeamBScoreM].CSprite = THR[3].CSprite;
                 TeamBScoreM++;
-                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber + 4].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber + 4].transform.GetComponent<Card>().setVal(THR[3].CSprite, THR[3].CValue, THR[3].CColor);
             }
             else {
-                TeamC[TeamAScoreM].CColor = THR[3].CColor;
-                TeamC[TeamAScoreM].CValue = THR[3].CValue;
-                TeamC[TeamAScoreM].CSprite = THR[3].CSprite;
+                TeamAMendi[TeamAScoreM].CColor = THR[3].CColor;
+                TeamAMendi[TeamAScoreM].CValue = THR[3].CValue;
+                TeamAMendi[TeamAScoreM].CSprite = THR[3].CSprite;
                 TeamAScoreM++;
-                Mendi[MendiNUmber].transform.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                Mendi[MendiNUmber].transform.GetComponent<Image>().color = Color.white;
                 Mendi[MendiNUmber].transform.GetComponent<Card>().setVal(THR[3].CSprite, THR[3].CValue, THR[3].CColor);
             }
             MendiNUmber++;
         }
     }
     /// <summary>
-    /// Gives read access to the card a seat played in the current or last trick. point must be 0 to
+    /// Gives read access to the card a seat played in the current or last trick. seat must be 0 to
     /// 3.
     /// </summary>
-    public Card OtherAI(int point) {
-        return THR[point];
+    public Card PlayedCard(int seat) {
+        return THR[seat];
     }
 }

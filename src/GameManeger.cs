@@ -34,7 +34,7 @@ public class GameManeger : MonoBehaviour
     private CardVal[] AI1 = new CardVal[13];
     private CardVal[] AI2 = new CardVal[13];
     private CardVal[] AI3 = new CardVal[13];
-    private CardVal[] AI4 = new CardVal[13];
+    private CardVal[] UserHand = new CardVal[13];
 
 
     void Awake()
@@ -60,7 +60,7 @@ public class GameManeger : MonoBehaviour
         }
         else
         {
-            // A solo game costs 25 coins. With fewer, Info is shown and ThreeSec never starts, so
+            // A solo game costs 25 coins. With fewer, Info is shown and DealCards never starts, so
             // no turn begins.
             if (SC < 25)
             {
@@ -71,17 +71,17 @@ public class GameManeger : MonoBehaviour
                 PlayerPrefs.SetInt("Score", SC-25);
             }
             NetManeger.SetActive(false);
-            int tempInt = 0;
+            int deckIndex = 0;
             // Four colours, numbered 1-4, each with values 13 down to 1. mSprite needs 52 sprites
             // in that order, e.g. index 13 is colour 2, value 13.
             for (int i = 0; i < 4; i++)
             {
                 for (int j = 13; j > 0; j--)
                 {
-                    Deck[tempInt].CSprite = mSprite[tempInt];
-                    Deck[tempInt].CValue = j;
-                    Deck[tempInt].CColor = i + 1;
-                    tempInt++;
+                    Deck[deckIndex].CSprite = mSprite[deckIndex];
+                    Deck[deckIndex].CValue = j;
+                    Deck[deckIndex].CColor = i + 1;
+                    deckIndex++;
                 }
             }
             int mLeegth = Deck.Length;
@@ -99,7 +99,7 @@ public class GameManeger : MonoBehaviour
             // Shuffled cards 0-12 go to the user, 13-51 to the three AI hands.
             for (int i = 0; i < 13; i++)
             {
-                AI4[i] = Deck[i];
+                UserHand[i] = Deck[i];
 
             }
 
@@ -123,7 +123,7 @@ public class GameManeger : MonoBehaviour
             // check in Update relies on.
             GeneratePlayer();
 
-            // Setting init here keeps Update from starting a turn during the deal. ThreeSec starts
+            // Setting init here keeps Update from starting a turn during the deal. DealCards starts
             // the first turn with mTrough 1 and mRound 1.
             if (!init)
             {
@@ -138,7 +138,7 @@ public class GameManeger : MonoBehaviour
             }
             if (SC >= 25)
             {
-                StartCoroutine("ThreeSec");
+                StartCoroutine("DealCards");
             }
         }
     }
@@ -206,7 +206,7 @@ public class GameManeger : MonoBehaviour
     /// Deal animation of about 11.3 seconds in total. It needs at least 5 Sack and 21 AnimeDealer
     /// entries and ends by starting the first turn.
     /// </summary>
-    IEnumerator ThreeSec()
+    IEnumerator DealCards()
     {
         int i = 0;
         yield return new WaitForSeconds(0.2f);
@@ -259,7 +259,6 @@ public class GameManeger : MonoBehaviour
         sourceS.GetComponent<AudioSource>().clip = swip;
         sourceS.GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(swip.length);
-        sourceS.GetComponent<AudioSource>();
     }
     /// <summary>
     /// Each PlayArea needs the matching component: UserPlayer on index 3, AIPlayer on 0-2.
@@ -267,7 +266,7 @@ public class GameManeger : MonoBehaviour
     void GeneratePlayer()
     {
         var player = PlayArea[3].GetComponent<UserPlayer>();
-        player.Init(AI4);
+        player.Init(UserHand);
         players.Add(player);
 
         var ai = PlayArea[0].GetComponent<AIPlayer>();

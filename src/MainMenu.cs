@@ -17,7 +17,7 @@ public class MainMenu : MonoBehaviour
     private float mTime,allMinutes;
     private int mScore,REQ = 3;
     private bool isRuuning,isInviteRun, mSett, mTable, mCredits, mQUIT, isTimeOut, isGet, isGameI, isGameP, mSoon;
-    System.DateTime DA, DB;
+    System.DateTime serverTime;
     public GameObject TimeDebug;
     private bool mGift,isPlay;
     private string s1 = string.Empty, s2 = string.Empty, s3 = string.Empty;
@@ -81,10 +81,10 @@ public class MainMenu : MonoBehaviour
         }
         else
         {
-            InviteBTN.SetActive(false); ;
+            InviteBTN.SetActive(false);
         }
-        // Seconds since the scene started or the last collect, added to the server time DA to
-        // estimate the current time.
+        // Seconds since the scene started or the last collect, added to serverTime to estimate the
+        // current time.
         mTime += Time.deltaTime;
         ScoreLable.GetComponent<Text>().text = PlayerPrefs.GetInt("Score").ToString();
         if (Application.internetReachability == NetworkReachability.NotReachable)
@@ -124,10 +124,10 @@ public class MainMenu : MonoBehaviour
             {
                 // Parses with the device culture. inviteTime was written with DateTime.ToString in
                 // that same culture.
-                DateTime mTme = Convert.ToDateTime(PlayerPrefs.GetString("inviteTime"));
+                DateTime inviteDue = Convert.ToDateTime(PlayerPrefs.GetString("inviteTime"));
                 TimeSpan dif;
-                mTme = mTme.AddDays(1);
-                dif = mTme.Subtract(DA.AddSeconds((int)mTime));
+                inviteDue = inviteDue.AddDays(1);
+                dif = inviteDue.Subtract(serverTime.AddSeconds((int)mTime));
                 if (dif <= TimeSpan.Zero)
                 {
                     PlayerPrefs.SetString("Invite", "ON");
@@ -173,8 +173,8 @@ public class MainMenu : MonoBehaviour
         ScoreLable.transform.GetComponent<UnityEngine.UI.Text>().text = mScore.ToString();
     }
     /// <summary>
-    /// Stores the server time as the start of the coin timer and as DA. If the reply does not
-    /// parse, nothing is stored and TimeShow fetches again.
+    /// Stores the server time as the start of the coin timer and as serverTime. If the reply does
+    /// not parse, nothing is stored and TimeShow fetches again.
     /// </summary>
     public IEnumerator PrefTime()
     {
@@ -182,11 +182,11 @@ public class MainMenu : MonoBehaviour
         WWW www = new WWW(url);
         yield return www;
         isRuuning = false;
-        DA = Convert.ToDateTime(www.text);
+        serverTime = Convert.ToDateTime(www.text);
         PlayerPrefs.SetString("CoinTimer", www.text);
     }
     /// <summary>
-    /// Refreshes DA only; the timer start stays unchanged.
+    /// Refreshes serverTime only; the timer start stays unchanged.
     /// </summary>
     public IEnumerator SeeTime()
     {
@@ -194,11 +194,11 @@ public class MainMenu : MonoBehaviour
         WWW www = new WWW(url);
         yield return www;
         isGet = false;
-        DA = Convert.ToDateTime(www.text);
+        serverTime = Convert.ToDateTime(www.text);
     }
     /// <summary>
-    /// Example: timer start 10:00:00, DA 10:05:00, mTime 125 s gives 10:07:05. That leaves 22:55
-    /// until 10:30:00, shown as "22 : 55".
+    /// Example: timer start 10:00:00, serverTime 10:05:00, mTime 125 s gives 10:07:05. That leaves
+    /// 22:55 until 10:30:00, shown as "22 : 55".
     /// </summary>
     public void TimeShow()
     {
@@ -212,11 +212,11 @@ public class MainMenu : MonoBehaviour
         }
         else 
         {
-            DateTime Db=Convert.ToDateTime(PlayerPrefs.GetString("CoinTimer"));
-            DateTime mTime=Db.AddMinutes(30);
-            // DA is behind the timer start before any fetch, or after a new timer, so the server
-            // time is fetched again.
-            if (DA < Db)
+            DateTime timerStart=Convert.ToDateTime(PlayerPrefs.GetString("CoinTimer"));
+            DateTime timerEnd=timerStart.AddMinutes(30);
+            // serverTime is behind the timer start before any fetch, or after a new timer, so the
+            // server time is fetched again.
+            if (serverTime < timerStart)
             {
                 if (!isGet)
                 {
@@ -226,8 +226,8 @@ public class MainMenu : MonoBehaviour
             }
             else
             {
-                DateTime times = DA.AddSeconds((int)this.mTime);
-                TimeSpan span = mTime.Subtract(times);
+                DateTime now = serverTime.AddSeconds((int)mTime);
+                TimeSpan span = timerEnd.Subtract(now);
                 if ((span <= TimeSpan.Zero))
                 {
                     isTimeOut = true;
@@ -246,8 +246,8 @@ public class MainMenu : MonoBehaviour
                     TimerBG.GetComponent<Image>().sprite = TimerBG1;
 
                 }
-                // Minutes is only the minute part of the span. This is enough because DA >= Db
-                // keeps the span at 30 minutes or less.
+                // Minutes is only the minute part of the span. This is enough because serverTime >=
+                // timerStart keeps the span at 30 minutes or less.
                 TimerLabel.GetComponent<Text>().text = string.Format( "{0:00} : {1:00}", Math.Abs(span.Minutes), Math.Abs(span.Seconds));
             }
         }
@@ -428,10 +428,10 @@ public class MainMenu : MonoBehaviour
             mQUIT = false;
             anim.SetBool("IsDisplayed",false);
             // Hiding is delayed so the closing animation can play.
-            StartCoroutine("Cancel");
+            StartCoroutine("HideQuit");
         }
     }
-    IEnumerator Cancel()
+    IEnumerator HideQuit()
     {
         yield return new WaitForSeconds(0.2f);
         QUIT.SetActive(false);
@@ -443,9 +443,9 @@ public class MainMenu : MonoBehaviour
     public void closeInfo()
     {
         mAnim.SetBool("IsDisplayed", false);
-        StartCoroutine("Done");
+        StartCoroutine("HideInfo");
     }
-    IEnumerator Done()
+    IEnumerator HideInfo()
     {
         yield return new WaitForSeconds(0.2f);
         INFO.SetActive(false);
@@ -471,7 +471,7 @@ public class MainMenu : MonoBehaviour
             }
             else
             {
-                GetComponent<MainMenu>().Giveinfo("Login To Facebook");
+                Giveinfo("Login To Facebook");
             }
         } else
         {
@@ -545,10 +545,10 @@ public class MainMenu : MonoBehaviour
         {
             mSoon = false;
             anim.SetBool("IsDisplayed", false);
-            StartCoroutine("SOON");
+            StartCoroutine("HideSoon");
         }
     }
-    IEnumerator SOON()
+    IEnumerator HideSoon()
     {
         yield return new WaitForSeconds(0.1f);
         Soon.SetActive(false);
@@ -601,8 +601,8 @@ public class MainMenu : MonoBehaviour
         WWW www = new WWW(url);
         yield return www;
         isInviteRun = false;
-        DB = Convert.ToDateTime(www.text);
-        PlayerPrefs.SetString("inviteTime", DB.ToString());
+        DateTime inviteTime = Convert.ToDateTime(www.text);
+        PlayerPrefs.SetString("inviteTime", inviteTime.ToString());
     }
 
 

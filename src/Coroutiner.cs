@@ -10,7 +10,7 @@ public class Coroutiner {
 	public static Coroutine StartCoroutine(IEnumerator iterationResult)
 	{
 		GameObject go = new GameObject("Coroutiner");        
-		CoroutinerInstance coroutiner = go.AddComponent(typeof(CoroutinerInstance)) as CoroutinerInstance;
+		CoroutinerInstance coroutiner = go.AddComponent<CoroutinerInstance>();
 		return coroutiner.ProcessWork(iterationResult);
 	}
 }

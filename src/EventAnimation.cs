@@ -19,7 +19,7 @@ public class EventAnimation : MonoBehaviour, IPointerDownHandler, IPointerClickH
     {
         if (GetComponent<UnityEngine.UI.Button>().interactable)
         {
-            transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = Vector3.one;
         }
     }
 
@@ -30,7 +30,7 @@ public class EventAnimation : MonoBehaviour, IPointerDownHandler, IPointerClickH
     {
         if (GetComponent<UnityEngine.UI.Button>().interactable)
         {
-            transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = Vector3.one;
         }
     }
 }

@@ -32,7 +32,7 @@ public class FriendManeger : MonoBehaviour
         yield return www;
         // Crops the bottom-left 50x50 pixels with the pivot in that corner, so the downloaded
         // texture must be at least 50x50.
-        Sprite ProPic = Sprite.Create(www.texture, new Rect(0, 0, 50, 50), new Vector2(0, 0));
+        Sprite ProPic = Sprite.Create(www.texture, new Rect(0, 0, 50, 50), Vector2.zero);
         GetComponentInChildren<Image>().sprite = ProPic;
         www.Dispose();
     }

@@ -100,7 +100,7 @@ public class WELVONORNetworkManeger : NetworkBehaviour {
 	private int currentPlayerIndex;
 	public HostData mHostdata;
 	public GameObject mDebug;
-	private int ME;
+	private int mySeat;
 
 
 	public void NetworkGame()
@@ -124,7 +124,7 @@ public class WELVONORNetworkManeger : NetworkBehaviour {
 		StartCoroutine(register());
 		// The host always takes seat 0.
 		this.currentPlayerIndex = 0;
-		ME = currentPlayerIndex;
+		mySeat = currentPlayerIndex;
 	}
 
 	void OnConnectedToServer()
@@ -132,7 +132,7 @@ public class WELVONORNetworkManeger : NetworkBehaviour {
 		mDebug.GetComponent<Text> ().text = "Connected";
 		mDebug.GetComponent<Text> ().text = Network.connections.Length.ToString();
 		// A joining client takes its seat from the connection count it sees when it connects.
-		ME = Network.connections.Length;
+		mySeat = Network.connections.Length;
 	}
 
 
@@ -159,11 +159,11 @@ public class WELVONORNetworkManeger : NetworkBehaviour {
 			// count 13 is the first card of colour 2, with value 13.
 			for (j = 0; j < 4; j++) {
 				for (i = 13; i > 0; i--) {
-					CardVal Cal;
-					Cal.CSprite = mSprite [count];
-					Cal.CValue = i;
-					Cal.CColor = j + 1;
-					Deck.Add (Cal);
+					CardVal card;
+					card.CSprite = mSprite [count];
+					card.CValue = i;
+					card.CColor = j + 1;
+					Deck.Add (card);
 					count++;
 				}
 			}

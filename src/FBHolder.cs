@@ -191,41 +191,35 @@ public class FBHolder : MonoBehaviour {
 				Destroy (go);
 			}
 		}
-		IEnumerable<string> to;
-		List<string> mSt = new List<string> ();
-		i = 0;
+		List<string> friendIDs = new List<string> ();
 		foreach(object SingleEntry in Flist)
 		{
 			Dictionary <string,object> entryDic = (Dictionary<string,object>)SingleEntry;
-			mSt.Add(GraphUtil.getIdFromEntry(entryDic));
+			friendIDs.Add(GraphUtil.getIdFromEntry(entryDic));
 			
 			i++;
 		}
 		
-		var TT = 'Y';
 		int k =0;
-		List<string> mSM = new List<string>();
+		List<string> batch = new List<string>();
 		// Invites are sent in batches. A batch is sent when k is 0 and then every 50 entries, and
 		// any remainder is sent at the last index. With 120 friends, the batches hold 1, 50, 50
 		// and 19 IDs.
-		while(TT == 'Y' && k < i)
+		while(k < i)
 		{
-			mSM.Add(mSt[k]);
+			batch.Add(friendIDs[k]);
 			if(k%50 == 0)
 			{
-				// to refers to the same list object as mSM, so clearing mSM also empties the list
-				// passed to AppRequest.
-				to = mSM;
-				FB.AppRequest("An Old Indian Card Game is Back...!!!", to, null, null, null, string.Empty, "Come join me" , AppRequestCallback);
-				mSM.Clear();
+				// AppRequest is handed the batch list itself, not a copy, so clearing it also empties
+				// what AppRequest was given.
+				FB.AppRequest("An Old Indian Card Game is Back...!!!", batch, null, null, null, string.Empty, "Come join me" , AppRequestCallback);
+				batch.Clear();
 			}
 			else if(k == i - 1)
 			{
-				to = mSM;
-				FB.AppRequest("An Old Indian Card Game is Back...!!!",to,null,null,null,string.Empty,"Come join me",AppRequestCallback);
+				FB.AppRequest("An Old Indian Card Game is Back...!!!",batch,null,null,null,string.Empty,"Come join me",AppRequestCallback);
 				
-				mSM.Clear();
-				TT = 'N';
+				batch.Clear();
 			}
 			
 			
@@ -254,7 +248,7 @@ public class FBHolder : MonoBehaviour {
 		object obj;
 		if(result.ResultDictionary.TryGetValue("summary", out obj))
 		{
-			Total = GraphUtil.sendNum(obj);
+			Total = GraphUtil.getTotalCount(obj);
 			PlayerPrefs.SetInt("TFriends",Total);
 		}
 	}
@@ -262,11 +256,9 @@ public class FBHolder : MonoBehaviour {
 	void FriendList(IGraphResult result)
 	{
 		object obj;
-		List<object> FriendLists = new List<object>();
 		if(result.ResultDictionary.TryGetValue("data",out obj))
 		{
-			FriendLists = (List<object>)(obj);
-			PopulateList(FriendLists);
+			PopulateList((List<object>)obj);
 		}
 	}
 
@@ -278,11 +270,9 @@ public class FBHolder : MonoBehaviour {
 	void PopulateInvite(IGraphResult result)
 	{
 		object obj;
-		List<object> FriendLists = new List<object>();
 		if(result.ResultDictionary.TryGetValue("data",out obj))
 		{
-			FriendLists = (List<object>)(obj);
-			PopulateInviteList(FriendLists);
+			PopulateInviteList((List<object>)obj);
 		}
 	}
 
@@ -345,7 +335,7 @@ public class FBHolder : MonoBehaviour {
 			Friend.GetComponent<FriendManeger>().ID = UNIQ;
 			Friend.GetComponent<FriendManeger>().getDP(PIC);
 			Friend.transform.SetParent(Parent.transform);
-			Friend.transform.localScale = new Vector3(1,1,1);
+			Friend.transform.localScale = Vector3.one;
 		}
 		
 		PlayerPrefs.SetInt ("Invited", count);
@@ -387,7 +377,7 @@ public class FBHolder : MonoBehaviour {
 			Friend.GetComponent<FriendManeger>().ID = UNIQ;
 			Friend.GetComponent<FriendManeger>().getDP(PIC);
 			Friend.transform.SetParent(IParent.transform);
-			Friend.transform.localScale = new Vector3(1,1,1);
+			Friend.transform.localScale = Vector3.one;
 		}
 		
 	}

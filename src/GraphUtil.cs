@@ -29,7 +29,7 @@ public static class GraphUtil
     /// <summary>
     /// total_count of a summary.
     /// </summary>
-    public static int sendNum(object summary)
+    public static int getTotalCount(object summary)
     {
         return Convert.ToInt32(((Dictionary<string, object>)summary)["total_count"]);
     }
